@@ -1,0 +1,47 @@
+using System;
+using System.Windows.Forms;
+
+namespace TestHarness
+{
+
+  /////////////////////////////////////////////////////////////////////
+  // TestConsoleLogger class tester
+  //
+  public class TestConsoleLogger : test, ITest
+  {
+
+    public TestConsoleLogger() : base("Console Logger Test") { }
+  
+    public override bool Test()
+    {
+      try
+      {
+        ConsoleLogger l = new ConsoleLogger();
+        // The logger is attached before OnTestComplete fires, so it receives this completion;
+        // subscribing afterwards would miss it.
+        TestCompleteEvent += new TestCompleteDelegate(l.write);
+        TestComp.Result = test.Status.Pass.ToString();
+        OnTestComplete();
+      }
+      catch(Exception ex)
+      {
+        MessageBox.Show(ex.Message, "Console Logger Test Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        // The result is set to Fail only after the dialog is closed.
+        TestComp.Result = test.Status.Fail.ToString();
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Windows Forms needs a single-threaded apartment for MessageBox.
+    /// </summary>
+    [STAThread]
+    static void Main()
+    {
+      TestConsoleLogger tcl = new TestConsoleLogger();
+      test t = tcl;
+      t.Test();
+    }
+  }
+}
