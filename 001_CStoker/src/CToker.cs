@@ -396,14 +396,14 @@ namespace CStoker
 					TestComp.AddTestedData(fileContents, expected);
 					Debug.WriteLine(expected);
 					// Step2.
-					_Result = Status.Pass;
+					_Result = Status.Passed;
 					fileContents = "";
 					expected = "";
 				}
 				catch (Exception ex)
 				{
 					MessageBox.Show(ex.Message, "TestHarness Test Failure");
-					_Result = Status.Fail;
+					_Result = Status.Failed;
 					return false;
 				}
 				finally

@@ -10,7 +10,7 @@ namespace TestHarness
 	/// </summary>
 	public class test : ITest
 	{
-		public enum Status { Passed, Failed, Untested }
+		public enum Status { Passed, Failed, Untested, EXCEPTIONSTILLUNRESOLVED }
 		public delegate void TestCompleteDelegate(object sender, TestCompleteEventArgs e);
 		public event TestCompleteDelegate TestCompleteEvent;
 

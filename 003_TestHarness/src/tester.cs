@@ -141,7 +141,7 @@ namespace TestHarness
 
 		/// <summary>
 		/// Resets the counters and then runs the selected tests in order. The loop stops before the
-		/// next test once the parent form leaves the RUNNING state. With no parent set, every
+		/// next test once the parent form leaves the Started state. With no parent set, every
 		/// selected test runs.
 		/// </summary>
 		public void Test()
@@ -157,7 +157,7 @@ namespace TestHarness
 				tempParent = (TestHarnessForm)Parent;
 			    foreach (test aTest in _TestsSelected)
 			    {
-				if (Parent != null && tempParent.MyAppState != TestHarnessForm.APP_STATE.RUNNING)
+				if (Parent != null && tempParent.MyAppState != AppState.Started)
 				    break;
 				// Counted before the test runs, so a test that throws is still counted as
 				// completed.

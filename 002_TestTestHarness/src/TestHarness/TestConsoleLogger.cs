@@ -20,14 +20,14 @@ namespace TestHarness
         // The logger is attached before OnTestComplete fires, so it receives this completion;
         // subscribing afterwards would miss it.
         TestCompleteEvent += new TestCompleteDelegate(l.write);
-        TestComp.Result = test.Status.Pass.ToString();
+        TestComp.Result = test.Status.Passed.ToString();
         OnTestComplete();
       }
       catch(Exception ex)
       {
         MessageBox.Show(ex.Message, "Console Logger Test Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
         // The result is set to Fail only after the dialog is closed.
-        TestComp.Result = test.Status.Fail.ToString();
+        TestComp.Result = test.Status.Failed.ToString();
         return false;
       }
       return true;
