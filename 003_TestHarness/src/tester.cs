@@ -23,9 +23,8 @@ namespace TestHarness
 		private ArrayList	_Tests = new ArrayList();
 		
 		/// <summary>
-		/// Scans the current directory. Unlike the folder constructor, it stores the interface Type
-		/// rather than the instance and never calls registerEvent, so later casts of _Tests entries
-		/// to test would fail.
+		/// Scans the current directory. Like the folder constructor, it stores each instance and
+		/// registers its events; unlike it, a load error is caught and printed.
 		/// </summary>
 		public tester()
 		{
@@ -44,10 +43,11 @@ namespace TestHarness
 						if (inttype != null)
 						{
 							object obj = Activator.CreateInstance(AssemType);//creates an instance all the type which implements ITest Interface
-							_Tests.Add(inttype);//add Interface to the ArrayList _Tests
+							_Tests.Add(obj);//add the instance to the ArrayList _Tests
 						}
 					}
 				}
+				registerEvent();
 			}
 			catch(Exception e)
 			{

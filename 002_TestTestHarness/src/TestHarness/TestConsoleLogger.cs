@@ -20,14 +20,14 @@ namespace TestHarness
         // The logger is attached before OnTestComplete fires, so it receives this completion;
         // subscribing afterwards would miss it.
         TestCompleteEvent += new TestCompleteDelegate(l.write);
-        TestComp.Result = test.Status.Passed.ToString();
+        _Result = test.Status.Passed;
         OnTestComplete();
       }
       catch(Exception ex)
       {
         MessageBox.Show(ex.Message, "Console Logger Test Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
-        // The result is set to Fail only after the dialog is closed.
-        TestComp.Result = test.Status.Failed.ToString();
+        // The result is set to Failed only after the dialog is closed.
+        _Result = test.Status.Failed;
         return false;
       }
       return true;
