@@ -155,7 +155,8 @@ namespace Tests
       string both = File.ReadAllText(file);
       Assert.StartsWith(once, both);
       Assert.Contains("\tTime Tested: ", both);
-      Assert.Contains("\tInput 0:\r\n\t========\r\n\t\tin put".Replace("\r\n", Environment.NewLine), both);
+      string nl = Environment.NewLine;
+      Assert.Contains("\tInput 0:" + nl + "\t========" + nl + "\t\tin put", both);
     }
 
     [Fact]
