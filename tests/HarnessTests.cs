@@ -68,25 +68,20 @@ namespace Tests
     [Fact]
     public void TesterOfTheCurrentFolderKeepsTheTestsAndCountsTheirPasses()
     {
-      string saved = Environment.CurrentDirectory;
-      Environment.CurrentDirectory = Support.Bin;
-      try
+      Support.InBin(() =>
       {
         var t = new tester();
         Assert.Equal(BinTests, Titles(t.Tests));
         t.TestsSelected = t.Tests.Cast<test>().Where(x => x.Title == "Memory Logger Test").ToArray();
         t.Test();
         Assert.Equal(1, t.passed);
-      }
-      finally { Environment.CurrentDirectory = saved; }
+      });
     }
 
     [Fact]
     public void EachSelfTestPassesThroughTheTester()
     {
-      string saved = Environment.CurrentDirectory;
-      Environment.CurrentDirectory = Support.Bin;   // the self-tests work in the current folder
-      try
+      Support.InBin(() =>   // the self-tests work in the current folder
       {
         var t = new tester(Support.Bin);
         var self = t.Tests.Cast<test>().Where(x => x.GetType().Assembly.GetName().Name == "Test_TestHarness").ToArray();
@@ -95,8 +90,7 @@ namespace Tests
         Support.Console(() => t.Test());
         Assert.All(self, x => Assert.Equal("Passed", x.Result));
         Assert.Equal(0, t.failed);
-      }
-      finally { Environment.CurrentDirectory = saved; }
+      });
     }
 
     [Fact]

@@ -39,6 +39,15 @@ namespace Tests
       return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
     }
 
+    /// <summary>Runs the action with bin/ as the current folder.</summary>
+    public static void InBin(Action action)
+    {
+      string saved = Environment.CurrentDirectory;
+      Environment.CurrentDirectory = Bin;
+      try { action(); }
+      finally { Environment.CurrentDirectory = saved; }
+    }
+
     /// <summary>Runs the action with the console's output captured.</summary>
     public static string Console(Action action)
     {

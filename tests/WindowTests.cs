@@ -42,7 +42,7 @@ namespace Tests
     void Run()
     {
       Support.Call(form, "DisableComponentsBeforeTesting");
-      Support.Get<tester>(form, "mytester").Test();
+      Field<tester>("mytester").Test();
     }
 
     [Fact]
@@ -85,7 +85,7 @@ namespace Tests
     public void StartRunsTheSelectedTestsIntoPassedAndFailed()
     {
       var bad = new StubTest("Failing Stub", test.Status.Failed);
-      bad.TestCompleteEvent += Support.Get<tester>(form, "mytester").TestCompleteEventHandler;
+      bad.TestCompleteEvent += Field<tester>("mytester").TestCompleteEventHandler;
       bad.TestCompleteEvent += form.TestCompleteEventHandler;   // in the order the window registers them
       Found.Items.Add(bad);
       Check("File Logger Test");
@@ -121,7 +121,7 @@ namespace Tests
       Run();
       Assert.Equal(AppState.Waiting, form.MyAppState);
       Assert.False(secondRan);
-      Assert.Equal(1, Support.Get<tester>(form, "mytester").TestCompleted);
+      Assert.Equal(1, Field<tester>("mytester").TestCompleted);
     }
 
     [Fact]
