@@ -89,6 +89,7 @@ namespace Tests
         t.TestsSelected = self;
         Support.Console(() => t.Test());
         Assert.All(self, x => Assert.Equal("Passed", x.Result));
+        Assert.Equal(self.Length, t.passed);
         Assert.Equal(0, t.failed);
       });
     }

@@ -17,11 +17,10 @@ namespace TestHarness
       try
       {
         ConsoleLogger l = new ConsoleLogger();
-        // The logger is attached before OnTestComplete fires, so it receives this completion;
-        // subscribing afterwards would miss it.
+        // The logger is attached here; whoever runs the test raises OnTestComplete afterwards,
+        // and the logger writes that completion.
         TestCompleteEvent += new TestCompleteDelegate(l.write);
         _Result = test.Status.Passed;
-        OnTestComplete();
       }
       catch(Exception ex)
       {
@@ -42,6 +41,7 @@ namespace TestHarness
       TestConsoleLogger tcl = new TestConsoleLogger();
       test t = tcl;
       t.Test();
+      t.OnTestComplete();
     }
   }
 }
