@@ -769,7 +769,7 @@ namespace TestHarness
                 {
                     try
                     {
-                        DisableComponentsBeforeTesting();   // sets the appropriate enable/disable state of with the buttons of testing
+                        Invoke(new MethodInvoker(DisableComponentsBeforeTesting));   // sets the appropriate enable/disable state of with the buttons of testing
 
                         // When appending is off, the log is cleared once per run, before any test
                         // writes to it.
@@ -777,10 +777,7 @@ namespace TestHarness
                                 ClearLogFile();        // IT WILL CLEAR THE LOG FILE 
 
                         mytester.Test();               // WHERE THE ACTUAL TESTING BEGINS
-                        DialogResult result = MessageBox.Show(this, "\tTests Executed -  " + mytester.TestCompleted
-                                                              + "\n\t   Tests Failed    -  " + mytester.failed
-                                                                   + "\n\t Tests Passed    -  " + mytester.passed, "Test Statistics for Execution on " + System.DateTime.Now ,
-                                                                            MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        Invoke(new MethodInvoker(ShowStatistics));
 
                         // This undoes the Append = true set by ClearLogFile, so the next run
                         // clears the log again.
@@ -797,13 +794,22 @@ namespace TestHarness
                     {
                         ///THE TESTING HAS BEEN COMPLETE FOR THIS FOLDER LOCATION 
                         /// WE WILL RE-SET THE STATE OF THE DIALOG BOX BACK TO IT WAITING STATE
-                        EnableComponentsAfterTesting(); // RESET THE DIALOG BOX COMPONENTS 
+                        Invoke(new MethodInvoker(EnableComponentsAfterTesting)); // RESET THE DIALOG BOX COMPONENTS 
                         Thread.Sleep(2000);    // MACHINE SLEEPS FOR SOME TIME 
                     }
                 }   /// END OF STARTED 
                 Thread.Sleep(2000);            // MACHINE SLEEPS FOR SOME TIME 
             }     /// THE TASK THREAD FOR TESTHARNESS.CS WILL ALWAYS KEEP RUNNING
         }
+        // The runner thread hands this box, and every other change of the window, to the window's thread.
+        private void ShowStatistics()
+        {
+            DialogResult result = MessageBox.Show(this, "\tTests Executed -  " + mytester.TestCompleted
+                                                  + "\n\t   Tests Failed    -  " + mytester.failed
+                                                       + "\n\t Tests Passed    -  " + mytester.passed, "Test Statistics for Execution on " + System.DateTime.Now ,
+                                                                MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         private void EnableComponentsAfterTesting()
         {
             StartButton.Enabled = true;
@@ -908,6 +914,11 @@ namespace TestHarness
         /// </summary>
         public void TestCompleteEventHandler(object sender, TestCompleteEventArgs e)
         {
+            if (InvokeRequired)   // raised on the runner thread: the window's thread updates the controls
+            {
+                Invoke(new test.TestCompleteDelegate(TestCompleteEventHandler), sender, e);
+                return;
+            }
             statusBar.Text = "Test Status: Executed Test - " + e.TestName;
             if (e.Result == "Passed")
             {
