@@ -31,22 +31,22 @@ namespace Tests
     [Fact]
     public void WordsAndPunctuationComeApartAndEachLineEndsWithAMarker()
     {
-      Assert.Equal(new[] { "foo", "(", "x1", ")", ";", "\n", "a", "+", "=", "\n" },
-                   Tokens("foo(x1);\r\n\ta +="));
+      Assert.Equal(new[] { "foo", "(", "x1", ")", ";", "\n", "a_b", "+", "=", "\n" },
+                   Tokens("foo(x1);\r\n\ta_b +="));
     }
 
     [Fact]
     public void ACommentIsOneTokenAlsoAcrossLines()
     {
-      Assert.Equal(new[] { "a", "// one, two", "\n", "/* x\ny */", "b", "\n" },
-                   Tokens("a// one, two\n/* x\ny */b\n"));
+      Assert.Equal(new[] { "a", "// one, two", "\n", "/* x\ny */", "b", "\n", "/* /* c */", "d", "\n" },
+                   Tokens("a// one, two\n/* x\ny */b\n/* /* c */d\n"));
     }
 
     [Fact]
-    public void CommentMarksInsideAQuotedStringAreNoComment()
+    public void AQuotedStringIsOneTokenAndCommentMarksInsideItAreNoComment()
     {
-      Assert.Equal(new[] { "s", "=", "\"", "http", ":", "/", "/", "x", "/", "*", "\"", ";", "\n" },
-                   Tokens("s = \"http://x/*\";"));
+      Assert.Equal(new[] { "s", "=", "\"http://x/* y\"", ";", "\n" },
+                   Tokens("s = \"http://x/* y\";"));
     }
 
     [Fact]

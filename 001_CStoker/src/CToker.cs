@@ -118,7 +118,7 @@ namespace CStoker
 			// never empty.
 			string temp = tok;
 			for (int i = 0; i < tok.Length; i++) 
-				if (char.IsPunctuation(tok[i]) || char.IsSymbol(tok[i]))
+				if ((char.IsPunctuation(tok[i]) && tok[i] != '_') || char.IsSymbol(tok[i]))
 				{
 					temp = tok.Remove(i, tok.Length - i);
 					tok = tok.Remove(0, i);
@@ -155,8 +155,6 @@ namespace CStoker
                     {
                         if (line[i] == '/' && line[i - 1] == '*')
                             --count;
-                        if (line[i] == '*' && line[i - 1] == '/')
-                            ++count;
                     }
                     // On the closing '/', i is left pointing at it; the caller's loop increment
                     // steps past it.
@@ -182,16 +180,19 @@ namespace CStoker
 
         /// <summary>
         /// Called with i just past the opening quote. It appends characters up to and including the
-        /// closing quote and leaves i on it. A quote preceded by a backslash does not close the
-        /// string. With no closing quote, the rest of the line is absorbed.
+        /// closing quote and leaves i on it. A backslash escapes the next character, except in a
+        /// verbatim (@) string. With no closing quote, the rest of the line is absorbed.
         /// </summary>
         void GetQuot(ref int i, ref string line)
         {
+            bool verbatim = i >= 2 && line[i - 2] == '@';
             while (i < line.Length)
             {
                 sourceCode += line[i];
-                if (line[i] == '"' && line[i - 1] != '\\') // closing " read
+                if (line[i] == '"') // closing " read
                     return;
+                if (line[i] == '\\' && !verbatim && i + 1 < line.Length)
+                    sourceCode += line[++i];  // escaped character
                 ++i;
             }
         }
@@ -200,16 +201,28 @@ namespace CStoker
 
         void BreakApart(string line)
         {
-            // Fills tokens and comment as parallel lists, one flag per entry: true for a comment,
-            // false for ordinary source text.
+            // Fills tokens and comment as parallel lists, one flag per entry: true for a comment or
+            // a quoted string, false for ordinary source text.
             for (int i = 0; i < line.Length; ++i)
             {
                 switch (line[i])
                 {
                     case '\"':
-                        sourceCode += line[i]; //get opening " before comment starts
+                        if (i > 0 && (line[i - 1] == '\'' || line[i - 1] == '\\'))  // the char literal '"'
+                        {
+                            sourceCode += line[i];
+                            break;
+                        }
+                        // Text before the string is flushed first; the string is then kept whole,
+                        // like a comment.
+                        tokens.Add(sourceCode);
+                        comment.Add(false);
+                        sourceCode = line[i].ToString(); //get opening " before comment starts
                         ++i;
                         GetQuot(ref i, ref line);
+                        tokens.Add(sourceCode);
+                        comment.Add(true);
+                        sourceCode = "";
                         break;
 
                     case '/':
@@ -312,7 +325,7 @@ namespace CStoker
                     // Empty words from adjacent delimiters have length zero and add nothing.
                     while (tok.Length > 0)
                     {
-                        if (char.IsPunctuation(tok[0]) || char.IsSymbol(tok[0]))
+                        if ((char.IsPunctuation(tok[0]) && tok[0] != '_') || char.IsSymbol(tok[0]))
                         {
                             string tokPunch = eatPunctuationChar(ref tok);
                             tokBuffer.Add(tokPunch);
