@@ -774,7 +774,7 @@ namespace TestHarness
                         // When appending is off, the log is cleared once per run, before any test
                         // writes to it.
                         if (!menuItemAppendLog.Checked)  /// IF WE ARE NOT  TO APPEND IT TO THE CURRENT LOG FILE } FLAG 
-                                ClearLogFile();        // IT WILL CLEAR THE LOG FILE 
+                                Invoke(new MethodInvoker(ClearLogFile));        // IT WILL CLEAR THE LOG FILE 
 
                         mytester.Test();               // WHERE THE ACTUAL TESTING BEGINS
                         Invoke(new MethodInvoker(ShowStatistics));
@@ -1033,10 +1033,10 @@ namespace TestHarness
     
         private void menuItemLogFileLoc_Click(object sender, System.EventArgs e)
         {
-            FolderBrowser.ShowDialog();
-            // The chosen folder is taken even when the dialog is cancelled. The log file name is
-            // added to it later.
-            FL.FilePath = FolderBrowser.SelectedPath;
+            // The chosen folder is taken only on OK; a cancel keeps the current one. The log file
+            // name is added to it later.
+            if (FolderBrowser.ShowDialog() == DialogResult.OK)
+                FL.FilePath = FolderBrowser.SelectedPath;
         }
 
         private void menuItemConsoleLog_Click(object sender, System.EventArgs e)

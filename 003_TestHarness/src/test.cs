@@ -109,7 +109,7 @@ namespace TestHarness
 			}while(delay);
 			_Result = Status.Passed;
 			Delay.Enabled = false;
-			delay = false;
+			delay = true;	// armed again, so the next call waits too
 			return true;
 		}
 		/// <summary>
@@ -119,7 +119,7 @@ namespace TestHarness
 		Timer Delay = new System.Timers.Timer(1000);
 		private ArrayList _Logger = new ArrayList();
 		private TestVectorGenerator tvg = new TestVectorGenerator();
-		bool delay = true;
+		volatile bool delay = true;	// set by the timer's thread, read by the spinning one
 		private void Delay_Elapsed(object sender, ElapsedEventArgs e)
 		{
 			delay = false;

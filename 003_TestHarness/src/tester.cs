@@ -24,7 +24,8 @@ namespace TestHarness
 		
 		/// <summary>
 		/// Scans the current directory. Like the folder constructor, it stores each instance and
-		/// registers its events; unlike it, a load error is caught and printed.
+		/// registers its events; unlike it, a load error is caught and printed, and the scan goes
+		/// on with the next file.
 		/// </summary>
 		public tester()
 		{
@@ -35,16 +36,23 @@ namespace TestHarness
 				string[] files		= Directory.GetFiles(path, "*.dll");//Getting all the dll files in the path							
 				foreach (string aFile in files) 
 				{
-					Assembly A1			= Assembly.LoadFile(aFile);	//Load All assemblies in the address
-					Type[] AssemTypes	= A1.GetTypes();			//Get All the types in Assembly
-					foreach (Type AssemType in AssemTypes) 
+					try
 					{
-						Type inttype		= AssemType.GetInterface("TestHarness.ITest",true);//Get Interface ITest
-						if (inttype != null)
+						Assembly A1			= Assembly.LoadFile(aFile);	//Load All assemblies in the address
+						Type[] AssemTypes	= A1.GetTypes();			//Get All the types in Assembly
+						foreach (Type AssemType in AssemTypes) 
 						{
-							object obj = Activator.CreateInstance(AssemType);//creates an instance all the type which implements ITest Interface
-							_Tests.Add(obj);//add the instance to the ArrayList _Tests
+							Type inttype		= AssemType.GetInterface("TestHarness.ITest",true);//Get Interface ITest
+							if (inttype != null)
+							{
+								object obj = Activator.CreateInstance(AssemType);//creates an instance all the type which implements ITest Interface
+								_Tests.Add(obj);//add the instance to the ArrayList _Tests
+							}
 						}
+					}
+					catch(Exception e)
+					{
+						Console.WriteLine("Exception Occured in tester: "+e.Message); 
 					}
 				}
 				registerEvent();
@@ -77,7 +85,7 @@ namespace TestHarness
 						object obj  = Activator.CreateInstance(AssemType);//creates an instance all the type which implements ITest Interface
 						Type met = obj.GetType();
 						
-						Debug.WriteLine("TYPE: {0}",met.ToString());
+						Debug.WriteLine("TYPE: " + met.ToString());
 
 						// The instance is stored, not its type, because later code casts each
 						// entry to test.
@@ -107,8 +115,9 @@ namespace TestHarness
 		    // The setter copies the given collection, so later changes to the caller's collection
 		    // do not affect the run.
 		    get { return _TestsSelected; }
-		    set { _TestsSelected.Clear();
-			_TestsSelected = new ArrayList(value); }
+		    set { ArrayList selected = new ArrayList(value);	// copied first, as value may be this list
+			_TestsSelected.Clear();
+			_TestsSelected = selected; }
 
 		}
 
@@ -170,25 +179,25 @@ namespace TestHarness
 
 		}
 		/// <summary>
-		/// Every found test gets the same logger list, not only the selected ones. The first failed
-		/// cast ends the loop.
+		/// Every found test gets the same logger list, not only the selected ones. A failed cast
+		/// is printed and the loop goes on with the next entry.
 		/// </summary>
 		public void UpDateLoggers (ArrayList loggers)
 		{
-			try
+			//Calling the create logs method of the tests
+			for(int i = 0;i<_Tests.Count;i++)
 			{
-				//Calling the create logs method of the tests
-				for(int i = 0;i<_Tests.Count;i++)
+				try
 				{
 					test t   	= (test)_Tests[i];			
 					t.Logger	= loggers;//Update the logger
-				} 
-			}
-			catch(Exception e)
-			{
-				//Failed to Initialize Logger
-				Console.WriteLine("Exception occured in tester.UpdateLoggers: "+e.Message); 
-			}	
+				}
+				catch(Exception e)
+				{
+					//Failed to Initialize Logger
+					Console.WriteLine("Exception occured in tester.UpdateLoggers: "+e.Message); 
+				}	
+			} 
 		}
 		public ArrayList Tests
 		{
@@ -226,9 +235,18 @@ namespace TestHarness
 			try
 			{
 				TestHarnessForm aParent = (TestHarnessForm)Parent;
-				// Clear Previous test data
-				foreach (test aTest in _Tests)
-					aTest.ClearPreviousData();
+				// Clear Previous test data; an entry that fails is shown and the next one cleared
+				foreach (object aTest in _Tests)
+				{
+					try
+					{
+						((test)aTest).ClearPreviousData();
+					}
+					catch(Exception e)
+					{
+						MessageBox.Show(e.Message,"Error");
+					}
+				}
 			}
 			catch(Exception e)
 			{
