@@ -72,17 +72,14 @@ namespace Tests
       foreach (string dll in new[] { "CStoker.dll", "Test_TestHarness.dll" })
         File.Copy(Path.Combine(Support.Bin, dll), Path.Combine(dir, dll));
       File.WriteAllText(Path.Combine(dir, "broken.dll"), "no assembly");
-      string saved = Environment.CurrentDirectory;
-      Environment.CurrentDirectory = dir;
-      try
+      Support.InDir(dir, () =>
       {
         var t = new tester();
         Assert.Equal(BinTests, Titles(t.Tests));
         t.TestsSelected = t.Tests.Cast<test>().Where(x => x.Title == "Memory Logger Test").ToArray();
         t.Test();
         Assert.Equal(1, t.passed);
-      }
-      finally { Environment.CurrentDirectory = saved; }
+      });
     }
 
     [Fact]

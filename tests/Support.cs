@@ -42,8 +42,14 @@ namespace Tests
     /// <summary>Runs the action with bin/ as the current folder.</summary>
     public static void InBin(Action action)
     {
+      InDir(Bin, action);
+    }
+
+    /// <summary>Runs the action with the given folder as the current folder.</summary>
+    public static void InDir(string dir, Action action)
+    {
       string saved = Environment.CurrentDirectory;
-      Environment.CurrentDirectory = Bin;
+      Environment.CurrentDirectory = dir;
       try { action(); }
       finally { Environment.CurrentDirectory = saved; }
     }

@@ -118,7 +118,7 @@ namespace CStoker
 			// never empty.
 			string temp = tok;
 			for (int i = 0; i < tok.Length; i++) 
-				if ((char.IsPunctuation(tok[i]) && tok[i] != '_') || char.IsSymbol(tok[i]))
+				if (isPunctuationChar(tok[i]))
 				{
 					temp = tok.Remove(i, tok.Length - i);
 					tok = tok.Remove(0, i);
@@ -126,6 +126,13 @@ namespace CStoker
 				}
 			tok = "";
 			return temp;
+		}
+
+		// Punctuation or symbol, but not the underscore, which belongs to an identifier.
+		// eatAscii and fillBuffer must agree on this, or eatAscii returns an empty run.
+		static bool isPunctuationChar(char c)
+		{
+			return (char.IsPunctuation(c) && c != '_') || char.IsSymbol(c);
 		}
 
 		// removing pnctuation char from single char to string.
@@ -325,7 +332,7 @@ namespace CStoker
                     // Empty words from adjacent delimiters have length zero and add nothing.
                     while (tok.Length > 0)
                     {
-                        if ((char.IsPunctuation(tok[0]) && tok[0] != '_') || char.IsSymbol(tok[0]))
+                        if (isPunctuationChar(tok[0]))
                         {
                             string tokPunch = eatPunctuationChar(ref tok);
                             tokBuffer.Add(tokPunch);
