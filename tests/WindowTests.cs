@@ -97,8 +97,8 @@ namespace Tests
 
       Assert.Contains("Test Name: File Logger Test", Field<RichTextBox>("passedBox").Text);
       Assert.Contains("Test Name: Failing Stub", Field<RichTextBox>("failedBox").Text);
-      Assert.Equal("Passed [1/2]", Field<GroupBox>("groupBox1").Text);
-      Assert.Equal("Failed [1/2]", Field<GroupBox>("groupBox2").Text);
+      Assert.Equal("Passed [1/2]", Field<GroupBox>("groupBoxPassed").Text);
+      Assert.Equal("Failed [1/2]", Field<GroupBox>("groupBoxFailed").Text);
       Assert.Equal(100, Field<ProgressBar>("progressBar").Value);
       Support.Call(form, "EnableComponentsAfterTesting");
       Assert.Equal("Test Status : Waiting", Field<StatusBar>("statusBar").Text);
@@ -108,7 +108,7 @@ namespace Tests
     public void StopEndsTheRunBeforeTheNextTest()
     {
       var first = new StubTest("First Stub", test.Status.Passed);
-      first.Body = () => Menu("menuItemAddRemove").PerformClick();
+      first.Body = () => Menu("menuItemStop").PerformClick();
       var second = new StubTest("Second Stub", test.Status.Passed);
       bool secondRan = false;
       second.Body = () => secondRan = true;
@@ -194,7 +194,7 @@ namespace Tests
       Assert.Same(ml, Loggers[2]);
 
       ml.write("entry");
-      Menu("menuItem2").PerformClick();
+      Menu("menuClearMLog").PerformClick();
       Assert.Null(ml.Read());
     }
 

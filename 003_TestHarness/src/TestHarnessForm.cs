@@ -17,7 +17,7 @@
  * Description :
  *      Various Operations 
  *       *        -Constructor  -> Tester.cs Object is incorporated here to perform the testing( interaction with Tester Package [ Tester.cs ] via TestHarness Package [ Test_Harness.cs ] 
-         *        -void checkedListBox1_SelectedIndexChanged_1 ( object sender , EvenArgs e) call event is triggered whenwever the tests are being selected we write the event handler here 
+         *        -void checkedListFoundTests_SelectedIndexChanged ( object sender , EvenArgs e) call event is triggered whenwever the tests are being selected we write the event handler here 
 */
 using System;
 using System.Collections;
@@ -39,23 +39,23 @@ namespace TestHarness
     public class TestHarnessForm : System.Windows.Forms.Form
     {
 
-        private System.Windows.Forms.MainMenu mainMenu1;
-        private System.Windows.Forms.MenuItem menuItem1;
-        private System.Windows.Forms.MenuItem menuItem6;
-        private System.Windows.Forms.MenuItem menuItem10;
+        private System.Windows.Forms.MainMenu mainMenu;
+        private System.Windows.Forms.MenuItem menuFile;
+        private System.Windows.Forms.MenuItem menuLog;
+        private System.Windows.Forms.MenuItem menuAbout;
         private System.Windows.Forms.MenuItem menuItemStart;
-        private System.Windows.Forms.MenuItem menuItem15;
+        private System.Windows.Forms.MenuItem menuOptions;
         private System.Windows.Forms.StatusBar statusBar;
         private System.Windows.Forms.ProgressBar progressBar;
 
-        private System.Windows.Forms.GroupBox groupBox;
+        private System.Windows.Forms.GroupBox groupBoxFound;
         private System.Windows.Forms.CheckBox SelectALL;
-        private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.GroupBox groupBox2;
+        private System.Windows.Forms.GroupBox groupBoxPassed;
+        private System.Windows.Forms.GroupBox groupBoxFailed;
         private System.Windows.Forms.Button StartButton;
 
-        private System.Windows.Forms.MenuItem menuItemAddRemove;
         private System.Windows.Forms.MenuItem menuItemStop;
+        private System.Windows.Forms.MenuItem menuItemSourceAddress;
         private System.Windows.Forms.MenuItem menuItemExit;
         private System.Windows.Forms.MenuItem menuItemFileLog;
         private System.Windows.Forms.MenuItem menuItemMemoryLog;
@@ -99,7 +99,7 @@ namespace TestHarness
         Assembly executingAssembly;
         private System.Windows.Forms.MenuItem enableML;
         private System.Windows.Forms.MenuItem menuShowMLog;
-        private System.Windows.Forms.MenuItem menuItem2;
+        private System.Windows.Forms.MenuItem menuClearMLog;
 
         Stream IconStream; // to store our custom designed stream from  .ico file 
 
@@ -217,13 +217,13 @@ namespace TestHarness
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.mainMenu1 = new System.Windows.Forms.MainMenu();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.mainMenu = new System.Windows.Forms.MainMenu();
+            this.menuFile = new System.Windows.Forms.MenuItem();
             this.menuItemStart = new System.Windows.Forms.MenuItem();
-            this.menuItemAddRemove = new System.Windows.Forms.MenuItem();
             this.menuItemStop = new System.Windows.Forms.MenuItem();
+            this.menuItemSourceAddress = new System.Windows.Forms.MenuItem();
             this.menuItemExit = new System.Windows.Forms.MenuItem();
-            this.menuItem6 = new System.Windows.Forms.MenuItem();
+            this.menuLog = new System.Windows.Forms.MenuItem();
             this.menuItemFileLog = new System.Windows.Forms.MenuItem();
             this.menuItemLogFileLoc = new System.Windows.Forms.MenuItem();
             this.menuItemClearLog = new System.Windows.Forms.MenuItem();
@@ -232,53 +232,53 @@ namespace TestHarness
             this.menuItemMemoryLog = new System.Windows.Forms.MenuItem();
             this.enableML = new System.Windows.Forms.MenuItem();
             this.menuShowMLog = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
+            this.menuClearMLog = new System.Windows.Forms.MenuItem();
             this.menuItemConsoleLog = new System.Windows.Forms.MenuItem();
             this.menuItemShowDetails = new System.Windows.Forms.MenuItem();
-            this.menuItem15 = new System.Windows.Forms.MenuItem();
+            this.menuOptions = new System.Windows.Forms.MenuItem();
             this.menuItemFullScreen = new System.Windows.Forms.MenuItem();
             this.menuItemSound = new System.Windows.Forms.MenuItem();
-            this.menuItem10 = new System.Windows.Forms.MenuItem();
+            this.menuAbout = new System.Windows.Forms.MenuItem();
             this.menuItemAbout = new System.Windows.Forms.MenuItem();
             this.menuItemCredits = new System.Windows.Forms.MenuItem();
             this.statusBar = new System.Windows.Forms.StatusBar();
             this.progressBar = new System.Windows.Forms.ProgressBar();
-            this.groupBox = new System.Windows.Forms.GroupBox();
+            this.groupBoxFound = new System.Windows.Forms.GroupBox();
             this.StopButton = new System.Windows.Forms.Button();
             this.LabelSelectedTests = new System.Windows.Forms.Label();
             this.ListTestSelected = new System.Windows.Forms.ListBox();
             this.StartButton = new System.Windows.Forms.Button();
             this.SelectALL = new System.Windows.Forms.CheckBox();
             this.checkedListFoundTests = new System.Windows.Forms.CheckedListBox();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxPassed = new System.Windows.Forms.GroupBox();
             this.passedBox = new System.Windows.Forms.RichTextBox();
-            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.groupBoxFailed = new System.Windows.Forms.GroupBox();
             this.failedBox = new System.Windows.Forms.RichTextBox();
             this.SelectAllTip = new System.Windows.Forms.ToolTip( this.components );
             this.pathLabel = new System.Windows.Forms.Label();
             this.FolderBrowser = new System.Windows.Forms.FolderBrowserDialog();
-            this.groupBox.SuspendLayout();
-            this.groupBox1.SuspendLayout();
-            this.groupBox2.SuspendLayout();
+            this.groupBoxFound.SuspendLayout();
+            this.groupBoxPassed.SuspendLayout();
+            this.groupBoxFailed.SuspendLayout();
             this.SuspendLayout();
             // 
-            // mainMenu1
+            // mainMenu
             // 
-            this.mainMenu1.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
-            this.menuItem1,
-            this.menuItem6,
-            this.menuItem15,
-            this.menuItem10} );
+            this.mainMenu.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
+            this.menuFile,
+            this.menuLog,
+            this.menuOptions,
+            this.menuAbout} );
             // 
-            // menuItem1
+            // menuFile
             // 
-            this.menuItem1.Index = 0;
-            this.menuItem1.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
+            this.menuFile.Index = 0;
+            this.menuFile.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
             this.menuItemStart,
-            this.menuItemAddRemove,
             this.menuItemStop,
+            this.menuItemSourceAddress,
             this.menuItemExit} );
-            this.menuItem1.Text = "File";
+            this.menuFile.Text = "File";
             // 
             // menuItemStart
             // 
@@ -287,20 +287,20 @@ namespace TestHarness
             this.menuItemStart.Text = "Start Testing";
             this.menuItemStart.Click += new System.EventHandler( this.menuItemStart_Click );
             // 
-            // menuItemAddRemove
-            // 
-            this.menuItemAddRemove.Enabled = false;
-            this.menuItemAddRemove.Index = 1;
-            this.menuItemAddRemove.Shortcut = System.Windows.Forms.Shortcut.F6;
-            this.menuItemAddRemove.Text = "Stop Testing";
-            this.menuItemAddRemove.Click += new System.EventHandler( this.menuItemAddRemove_Click );
-            // 
             // menuItemStop
             // 
-            this.menuItemStop.Index = 2;
-            this.menuItemStop.Shortcut = System.Windows.Forms.Shortcut.F4;
-            this.menuItemStop.Text = "Specify Address for Tests DLL";
+            this.menuItemStop.Enabled = false;
+            this.menuItemStop.Index = 1;
+            this.menuItemStop.Shortcut = System.Windows.Forms.Shortcut.F6;
+            this.menuItemStop.Text = "Stop Testing";
             this.menuItemStop.Click += new System.EventHandler( this.menuItemStop_Click );
+            // 
+            // menuItemSourceAddress
+            // 
+            this.menuItemSourceAddress.Index = 2;
+            this.menuItemSourceAddress.Shortcut = System.Windows.Forms.Shortcut.F4;
+            this.menuItemSourceAddress.Text = "Specify Address for Tests DLL";
+            this.menuItemSourceAddress.Click += new System.EventHandler( this.menuItemSourceAddress_Click );
             // 
             // menuItemExit
             // 
@@ -309,15 +309,15 @@ namespace TestHarness
             this.menuItemExit.Text = "Exit";
             this.menuItemExit.Click += new System.EventHandler( this.menuItemExit_Click );
             // 
-            // menuItem6
+            // menuLog
             // 
-            this.menuItem6.Index = 1;
-            this.menuItem6.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
+            this.menuLog.Index = 1;
+            this.menuLog.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
             this.menuItemFileLog,
             this.menuItemMemoryLog,
             this.menuItemConsoleLog,
             this.menuItemShowDetails} );
-            this.menuItem6.Text = "Log";
+            this.menuLog.Text = "Log";
             // 
             // menuItemFileLog
             // 
@@ -361,7 +361,7 @@ namespace TestHarness
             this.menuItemMemoryLog.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
             this.enableML,
             this.menuShowMLog,
-            this.menuItem2} );
+            this.menuClearMLog} );
             this.menuItemMemoryLog.Text = "Memory Logging";
             // 
             // enableML
@@ -377,11 +377,11 @@ namespace TestHarness
             this.menuShowMLog.Text = "Show Log";
             this.menuShowMLog.Click += new System.EventHandler( this.menuShowMLog_Click );
             // 
-            // menuItem2
+            // menuClearMLog
             // 
-            this.menuItem2.Index = 2;
-            this.menuItem2.Text = "Clear Log";
-            this.menuItem2.Click += new System.EventHandler( this.menuItem2_Click_1 );
+            this.menuClearMLog.Index = 2;
+            this.menuClearMLog.Text = "Clear Log";
+            this.menuClearMLog.Click += new System.EventHandler( this.menuClearMLog_Click );
             // 
             // menuItemConsoleLog
             // 
@@ -394,15 +394,15 @@ namespace TestHarness
             // 
             this.menuItemShowDetails.Index = 3;
             this.menuItemShowDetails.Text = "Show Details";
-            this.menuItemShowDetails.Click += new System.EventHandler( this.menuItem2_Click );
+            this.menuItemShowDetails.Click += new System.EventHandler( this.menuItemShowDetails_Click );
             // 
-            // menuItem15
+            // menuOptions
             // 
-            this.menuItem15.Index = 2;
-            this.menuItem15.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
+            this.menuOptions.Index = 2;
+            this.menuOptions.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
             this.menuItemFullScreen,
             this.menuItemSound} );
-            this.menuItem15.Text = "Options";
+            this.menuOptions.Text = "Options";
             // 
             // menuItemFullScreen
             // 
@@ -417,13 +417,13 @@ namespace TestHarness
             this.menuItemSound.Index = 1;
             this.menuItemSound.Text = "Sound On/Off";
             // 
-            // menuItem10
+            // menuAbout
             // 
-            this.menuItem10.Index = 3;
-            this.menuItem10.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
+            this.menuAbout.Index = 3;
+            this.menuAbout.MenuItems.AddRange( new System.Windows.Forms.MenuItem[] {
             this.menuItemAbout,
             this.menuItemCredits} );
-            this.menuItem10.Text = "About";
+            this.menuAbout.Text = "About";
             // 
             // menuItemAbout
             // 
@@ -455,27 +455,27 @@ namespace TestHarness
             this.progressBar.Step = 1;
             this.progressBar.TabIndex = 10;
             // 
-            // groupBox
+            // groupBoxFound
             // 
-            this.groupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.groupBoxFound.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
-            this.groupBox.BackColor = System.Drawing.SystemColors.WindowText;
-            this.groupBox.Controls.Add( this.StopButton );
-            this.groupBox.Controls.Add( this.LabelSelectedTests );
-            this.groupBox.Controls.Add( this.ListTestSelected );
-            this.groupBox.Controls.Add( this.StartButton );
-            this.groupBox.Controls.Add( this.SelectALL );
-            this.groupBox.Controls.Add( this.checkedListFoundTests );
-            this.groupBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.groupBox.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)) );
-            this.groupBox.ForeColor = System.Drawing.SystemColors.HighlightText;
-            this.groupBox.ImeMode = System.Windows.Forms.ImeMode.On;
-            this.groupBox.Location = new System.Drawing.Point( 16, 24 );
-            this.groupBox.Name = "groupBox";
-            this.groupBox.Size = new System.Drawing.Size( 296, 402 );
-            this.groupBox.TabIndex = 4;
-            this.groupBox.TabStop = false;
-            this.groupBox.Text = "Tests Found ";
+            this.groupBoxFound.BackColor = System.Drawing.SystemColors.WindowText;
+            this.groupBoxFound.Controls.Add( this.StopButton );
+            this.groupBoxFound.Controls.Add( this.LabelSelectedTests );
+            this.groupBoxFound.Controls.Add( this.ListTestSelected );
+            this.groupBoxFound.Controls.Add( this.StartButton );
+            this.groupBoxFound.Controls.Add( this.SelectALL );
+            this.groupBoxFound.Controls.Add( this.checkedListFoundTests );
+            this.groupBoxFound.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.groupBoxFound.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)) );
+            this.groupBoxFound.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.groupBoxFound.ImeMode = System.Windows.Forms.ImeMode.On;
+            this.groupBoxFound.Location = new System.Drawing.Point( 16, 24 );
+            this.groupBoxFound.Name = "groupBoxFound";
+            this.groupBoxFound.Size = new System.Drawing.Size( 296, 402 );
+            this.groupBoxFound.TabIndex = 4;
+            this.groupBoxFound.TabStop = false;
+            this.groupBoxFound.Text = "Tests Found ";
             // 
             // StopButton
             // 
@@ -538,21 +538,21 @@ namespace TestHarness
             this.checkedListFoundTests.Size = new System.Drawing.Size( 240, 139 );
             this.checkedListFoundTests.TabIndex = 0;
             this.checkedListFoundTests.ThreeDCheckBoxes = true;
-            this.checkedListFoundTests.SelectedIndexChanged += new System.EventHandler( this.checkedListBox1_SelectedIndexChanged_1 );
+            this.checkedListFoundTests.SelectedIndexChanged += new System.EventHandler( this.checkedListFoundTests_SelectedIndexChanged );
             // 
-            // groupBox1
+            // groupBoxPassed
             // 
-            this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.groupBoxPassed.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox1.Controls.Add( this.passedBox );
-            this.groupBox1.ForeColor = System.Drawing.Color.LawnGreen;
-            this.groupBox1.Location = new System.Drawing.Point( 368, 24 );
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size( 402, 170 );
-            this.groupBox1.TabIndex = 5;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Passed ";
+            this.groupBoxPassed.Controls.Add( this.passedBox );
+            this.groupBoxPassed.ForeColor = System.Drawing.Color.LawnGreen;
+            this.groupBoxPassed.Location = new System.Drawing.Point( 368, 24 );
+            this.groupBoxPassed.Name = "groupBoxPassed";
+            this.groupBoxPassed.Size = new System.Drawing.Size( 402, 170 );
+            this.groupBoxPassed.TabIndex = 5;
+            this.groupBoxPassed.TabStop = false;
+            this.groupBoxPassed.Text = "Passed ";
             // 
             // passedBox
             // 
@@ -571,18 +571,18 @@ namespace TestHarness
             this.passedBox.TabStop = false;
             this.passedBox.Text = "";
             // 
-            // groupBox2
+            // groupBoxFailed
             // 
-            this.groupBox2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            this.groupBoxFailed.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.groupBox2.Controls.Add( this.failedBox );
-            this.groupBox2.ForeColor = System.Drawing.Color.Coral;
-            this.groupBox2.Location = new System.Drawing.Point( 368, 234 );
-            this.groupBox2.Name = "groupBox2";
-            this.groupBox2.Size = new System.Drawing.Size( 402, 192 );
-            this.groupBox2.TabIndex = 6;
-            this.groupBox2.TabStop = false;
-            this.groupBox2.Text = "Failed ";
+            this.groupBoxFailed.Controls.Add( this.failedBox );
+            this.groupBoxFailed.ForeColor = System.Drawing.Color.Coral;
+            this.groupBoxFailed.Location = new System.Drawing.Point( 368, 234 );
+            this.groupBoxFailed.Name = "groupBoxFailed";
+            this.groupBoxFailed.Size = new System.Drawing.Size( 402, 192 );
+            this.groupBoxFailed.TabIndex = 6;
+            this.groupBoxFailed.TabStop = false;
+            this.groupBoxFailed.Text = "Failed ";
             // 
             // failedBox
             // 
@@ -621,21 +621,21 @@ namespace TestHarness
             this.BackColor = System.Drawing.SystemColors.WindowText;
             this.ClientSize = new System.Drawing.Size( 792, 516 );
             this.Controls.Add( this.pathLabel );
-            this.Controls.Add( this.groupBox2 );
-            this.Controls.Add( this.groupBox1 );
-            this.Controls.Add( this.groupBox );
+            this.Controls.Add( this.groupBoxFailed );
+            this.Controls.Add( this.groupBoxPassed );
+            this.Controls.Add( this.groupBoxFound );
             this.Controls.Add( this.progressBar );
             this.Controls.Add( this.statusBar );
             this.Font = new System.Drawing.Font( "Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)) );
-            this.Menu = this.mainMenu1;
+            this.Menu = this.mainMenu;
             this.MinimumSize = new System.Drawing.Size( 750, 550 );
             this.Name = "TestHarnessForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Test Harness (SMA CSE 681 Project 2 ) - By Ixrivel Zaltenia";
             this.Load += new System.EventHandler( this.TestHarness_Load );
-            this.groupBox.ResumeLayout( false );
-            this.groupBox1.ResumeLayout( false );
-            this.groupBox2.ResumeLayout( false );
+            this.groupBoxFound.ResumeLayout( false );
+            this.groupBoxPassed.ResumeLayout( false );
+            this.groupBoxFailed.ResumeLayout( false );
             this.ResumeLayout( false );
 
         }
@@ -676,7 +676,7 @@ namespace TestHarness
             
             // SetItemChecked does not raise SelectedIndexChanged, so the selected-tests list is
             // refreshed by hand here.
-            checkedListBox1_SelectedIndexChanged_1(this, new EventArgs());
+            checkedListFoundTests_SelectedIndexChanged(this, new EventArgs());
             return;
         }
 
@@ -702,7 +702,7 @@ namespace TestHarness
         /// This rebuilds the selected list from the checked indices, in list order. The label uses
         /// the singular only for exactly one test, so zero reads "0 Tests Selected".
         /// </summary>
-        private void checkedListBox1_SelectedIndexChanged_1(object sender, System.EventArgs e)
+        private void checkedListFoundTests_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             ListTestSelected.Items.Clear();      // CLEARS ALL THE SELECTED ITEMS 
             for (int i = 0; i != this.checkedListFoundTests.CheckedIndices.Count; i++)
@@ -747,7 +747,7 @@ namespace TestHarness
             checkedListFoundTests.Enabled = false;
             StartButton.Enabled = false;
             menuItemStart.Enabled = false;
-            menuItemAddRemove.Enabled = true;
+            menuItemStop.Enabled = true;
             StopButton.Enabled = true;
             // The tester receives the list box's own item collection as its set of tests to run.
             mytester.TestsSelected = ListTestSelected.Items;
@@ -755,8 +755,8 @@ namespace TestHarness
             passedBox.Text = "";
             failedBox.Text = "";
 
-            groupBox1.Text = "Passed ";
-            groupBox2.Text = "Failed ";
+            groupBoxPassed.Text = "Passed ";
+            groupBoxFailed.Text = "Failed ";
             return;
         }
         ////////////////////////////////////////////////////////////////////
@@ -814,7 +814,7 @@ namespace TestHarness
         {
             StartButton.Enabled = true;
             menuItemStart.Enabled = true;
-            menuItemAddRemove.Enabled = false;
+            menuItemStop.Enabled = false;
             StopButton.Enabled = false;
             checkedListFoundTests.Enabled = true;
             SelectALL.Enabled = true;
@@ -863,7 +863,7 @@ namespace TestHarness
 
 
 
-        private void menuItemStop_Click(object sender, System.EventArgs e)
+        private void menuItemSourceAddress_Click(object sender, System.EventArgs e)
         {
             // The address form is opened only when that form reports it can be created. Its reply
             // arrives through SourceAddressChangeHandler.
@@ -928,8 +928,8 @@ namespace TestHarness
             {
                 BoxFormatting(failedBox, sender, e);
             }
-            groupBox1.Text = "Passed [" + mytester.passed + "/" + mytester.TestCompleted + "]";
-            groupBox2.Text = "Failed [" + mytester.failed + "/" + mytester.TestCompleted + "]";
+            groupBoxPassed.Text = "Passed [" + mytester.passed + "/" + mytester.TestCompleted + "]";
+            groupBoxFailed.Text = "Failed [" + mytester.failed + "/" + mytester.TestCompleted + "]";
             // The result is an integer percentage. For example, 3 of 8 tests done gives 300 / 8 =
             // 37.
             int CompletePercent = 100 * mytester.TestCompleted / mytester.TotalSelected;
@@ -978,7 +978,7 @@ namespace TestHarness
                 /// to change the value state to waiting 
                 myAppState = AppState.Waiting;
                     StopButton.Enabled = false;
-                    menuItemAddRemove.Enabled = false;
+                    menuItemStop.Enabled = false;
                     StartButton.Enabled = true;
                     menuItemStart.Enabled = true;
                     checkedListFoundTests.Enabled = true;
@@ -1055,7 +1055,7 @@ namespace TestHarness
             mytester.UpDateLoggers(Loggers);
         }
 
-        private void menuItem2_Click(object sender, System.EventArgs e)
+        private void menuItemShowDetails_Click(object sender, System.EventArgs e)
         {
             try
             {
@@ -1131,9 +1131,9 @@ namespace TestHarness
         /// <summary>
         /// This menu item routes to the same stop logic as the Stop button.
         /// </summary>
-        private void menuItemAddRemove_Click(object sender, System.EventArgs e)
+        private void menuItemStop_Click(object sender, System.EventArgs e)
         {
-            StopButton_Click(menuItemAddRemove, new EventArgs());
+            StopButton_Click(menuItemStop, new EventArgs());
         }
 
         private void enableML_Click(object sender, System.EventArgs e)
@@ -1155,7 +1155,7 @@ namespace TestHarness
             MemoryLogForm lg = new MemoryLogForm(this.ML.Read());
         }
 
-        private void menuItem2_Click_1(object sender, System.EventArgs e)
+        private void menuClearMLog_Click(object sender, System.EventArgs e)
         {
             this.ML.Clear();
         }
