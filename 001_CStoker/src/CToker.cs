@@ -101,7 +101,7 @@ namespace CStoker
 			}
 			catch (Exception ex)
 			{
-				tok = ex.Message.ToString();
+				tok = ex.Message;
 				return false;
 			}
 		}
@@ -306,9 +306,7 @@ namespace CStoker
             {
                 if (!(bool)comment[i])
                 {
-                    string temp;
-                    temp = (string)tokens[i];
-                    string[] splittedTokens = temp.Split(delim);
+                    string[] splittedTokens = ((string)tokens[i]).Split(delim);
                     for (int j = 0; j < splittedTokens.Length; j++)
                     {
                         sortedTokens.Add(splittedTokens[j]);
@@ -376,8 +374,7 @@ namespace CStoker
 				if (!fillBuffer())    // try to get something
 					return "";         // nothing to get, return failed
 			}
-			string tok = (string)tokBuffer[0];  // return what's there
-			return tok;
+			return (string)tokBuffer[0];  // return what's there
 		}
 		///////////////////////////////////////////////////////////
 		// pushBack token into token buffer

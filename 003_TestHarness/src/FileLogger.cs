@@ -69,7 +69,7 @@ namespace TestHarness
 		{
 			try
 			{
-				FileMode _FileMode = new FileMode();
+				FileMode _FileMode;
 				if (_Append == true)
 					_FileMode = FileMode.OpenOrCreate;
 				else

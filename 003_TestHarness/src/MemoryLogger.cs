@@ -107,13 +107,12 @@ namespace TestHarness
 			
 				// write(buffer) to the output stream
 
-				char[] Buffer = Content.ToCharArray();
 				// Each char becomes one byte. Convert.ToByte throws OverflowException for chars
 				// above 255, e.g. U+20AC. The bytes are written only after the whole conversion,
 				// so that entry is dropped entirely and reported by the catch.
 				byte[] Bytes = new byte[Content.Length];
 				for(int i = 0; i < Content.Length; i++)
-					Bytes[i] = System.Convert.ToByte(Buffer[i]);
+					Bytes[i] = System.Convert.ToByte(Content[i]);
 				output.Write(Bytes,0,Bytes.Length);
 
 				}

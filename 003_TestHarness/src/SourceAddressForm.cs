@@ -43,7 +43,7 @@ namespace TestHarness
 
 		public SourceAddressForm(Form parent, string CurrAddr)
 		{
-			this.Owner = (Form)parent;
+			this.Owner = parent;
 			// parent must be a TestHarnessForm, or this cast throws before any handler is
 			// attached.
 			TestHarnessForm Parent = (TestHarnessForm) parent;
@@ -164,7 +164,7 @@ namespace TestHarness
 			}
 			catch(System.IO.DirectoryNotFoundException)
 			{
-				DialogResult result = MessageBox.Show(this,"Directory - (" + this.SrcAddrBox.Text +") Not Found !!! "
+				MessageBox.Show(this,"Directory - (" + this.SrcAddrBox.Text +") Not Found !!! "
 					, "Directory Not Found !!! ",MessageBoxButtons.OK);
 			}
 			catch(System.ArgumentException ee)

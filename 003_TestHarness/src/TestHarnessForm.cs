@@ -174,9 +174,8 @@ namespace TestHarness
             this.pathLabel.Width = mytester.path.Length * 8 + 100;
             pathLabel.Text = "Path: " + mytester.path;
 
-            ArrayList tmp = mytester.Tests;
             for (int i = 0; i != mytester.Tests.Count; i++)
-                this.checkedListFoundTests.Items.Add(tmp[i]);   
+                this.checkedListFoundTests.Items.Add(mytester.Tests[i]);
 
             if (myAppState == AppState.Waiting)
                 statusBar.Text = "Test Status : " + AppState.Waiting.ToString() ;
@@ -668,7 +667,7 @@ namespace TestHarness
             {
                 /////////////// what we have to do is we have to update the checked items of concern List ///////
                     for (int i = 0; i != this.checkedListFoundTests.Items.Count; i++)
-                        this.checkedListFoundTests.SetItemChecked(i, false); ;
+                        this.checkedListFoundTests.SetItemChecked(i, false);
 
                 SelectALL.Checked = false;
                 SelectALL.Text = "Select All";
@@ -722,8 +721,7 @@ namespace TestHarness
         {
             try
             {
-                FileStream Fs = new FileStream(FL.FilePath + "/TestHarnessLog.txt",FileMode.Create, FileAccess.Write, FileShare.None);
-                Fs.Close();
+                new FileStream(FL.FilePath + "/TestHarnessLog.txt",FileMode.Create, FileAccess.Write, FileShare.None).Close();
             }
             catch (Exception e)  // REPORTS IF THE LOG FILE CANNOT BE CREATED
             {
@@ -804,7 +802,7 @@ namespace TestHarness
         // The runner thread hands this box, and every other change of the window, to the window's thread.
         private void ShowStatistics()
         {
-            DialogResult result = MessageBox.Show(this, "\tTests Executed -  " + mytester.TestCompleted
+            MessageBox.Show(this, "\tTests Executed -  " + mytester.TestCompleted
                                                   + "\n\t   Tests Failed    -  " + mytester.failed
                                                        + "\n\t Tests Passed    -  " + mytester.passed, "Test Statistics for Execution on " + System.DateTime.Now ,
                                                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -842,7 +840,7 @@ namespace TestHarness
             else
                 if (ListTestSelected.Items.Count == 0)
             {
-                DialogResult result = MessageBox.Show(this, "No Tests Selected for Testing. Please Select desired Tests and try again. ",
+                MessageBox.Show(this, "No Tests Selected for Testing. Please Select desired Tests and try again. ",
                                                               "No Tests Selected!", MessageBoxButtons.OK);
             }
               statusBar.Text = "Test Status : " + myAppState.ToString();
@@ -884,12 +882,11 @@ namespace TestHarness
             mytester.UpDateLoggers(Loggers);
 
             /// once this we have to update our window for those tests which are new assemblies inside out tester.cs//tester()  condtructor 
-            ArrayList tmp = mytester.Tests;
             // The old test objects are dropped from the list before the new ones are added and
             // subscribed.
             this.checkedListFoundTests.Items.Clear();      // clears the list of found tests
             for (int i = 0; i != mytester.Tests.Count; i++)
-                this.checkedListFoundTests.Items.Add(tmp[i]);  // adds the test to our list box
+                this.checkedListFoundTests.Items.Add(mytester.Tests[i]);  // adds the test to our list box
 
             TestCompEventRegister(); /// register the DELEGATE event with the functionality
         }
@@ -1020,8 +1017,7 @@ namespace TestHarness
             {
                 // FileMode.Truncate needs the file to exist already. A missing log file shows the
                 // message instead of creating the file.
-                FileStream Fs = new FileStream(FL.FilePath + "/TestHarnessLog.txt", FileMode.Truncate, FileAccess.ReadWrite, FileShare.None);
-                Fs.Close();
+                new FileStream(FL.FilePath + "/TestHarnessLog.txt", FileMode.Truncate, FileAccess.ReadWrite, FileShare.None).Close();
             }
             catch (Exception ex)
             {
@@ -1152,7 +1148,7 @@ namespace TestHarness
         {
             // This builds the form from a snapshot of the memory log taken at the moment of the
             // click.
-            MemoryLogForm lg = new MemoryLogForm(this.ML.Read());
+            new MemoryLogForm(this.ML.Read());
         }
 
         private void menuClearMLog_Click(object sender, System.EventArgs e)

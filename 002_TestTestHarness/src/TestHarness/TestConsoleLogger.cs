@@ -38,8 +38,7 @@ namespace TestHarness
     [STAThread]
     static void Main()
     {
-      TestConsoleLogger tcl = new TestConsoleLogger();
-      test t = tcl;
+      test t = new TestConsoleLogger();
       t.Test();
       t.OnTestComplete();
     }
