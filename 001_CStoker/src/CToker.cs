@@ -290,11 +290,11 @@ namespace CStoker
         bool fillBuffer()
         {
 
-            string lin;
-            if (!getLine(out lin))
+            string line;
+            if (!getLine(out line))
                 return false;
 
-            BreakApart(lin);
+            BreakApart(line);
 
            
 
@@ -396,13 +396,13 @@ namespace CStoker
 				{
 					// The resource is opened twice: once to read its raw text, and again for
 					// tokenizing, because the first reader consumes its stream.
-					Assembly PA = Assembly.GetAssembly(GetType());
+					Assembly assembly = Assembly.GetAssembly(GetType());
 					StreamReader tempSR = new StreamReader(
-						PA.GetManifestResourceStream(resourceFileName)
+						assembly.GetManifestResourceStream(resourceFileName)
 						);
 					fileContents = tempSR.ReadToEnd();
 					tempSR.Close();
-					open(PA.GetManifestResourceStream(resourceFileName));
+					open(assembly.GetManifestResourceStream(resourceFileName));
 					string temp = "";
 					while ( (temp = getTok()) != "")
 						if (temp != "\n")

@@ -44,17 +44,17 @@ namespace TestHarness
 				// itf stays empty until the first interface, so only later entries get a leading
 				// comma.
 				string itf = "";
-				Type[] svInt = sender.GetType().GetInterfaces();
-				foreach(Type sI in svInt)
+				Type[] interfaces = sender.GetType().GetInterfaces();
+				foreach(Type interfaceType in interfaces)
 					if (itf == "")
 						{
-						Console.Write(sI.ToString());
-						itf += sI.ToString();
+						Console.Write(interfaceType.ToString());
+						itf += interfaceType.ToString();
 						}
 					else
 						{
-						Console.Write(", "+sI.ToString());
-						itf += ", " + sI.ToString();
+						Console.Write(", "+interfaceType.ToString());
+						itf += ", " + interfaceType.ToString();
 						}
 				Console.WriteLine();
 				Console.WriteLine("\tType:      "+e.Type+"\n\tBase Type: "+sender.GetType().BaseType+"\n\tInterface: "+itf+"\n\tResult:    "+e.Result+"\n");

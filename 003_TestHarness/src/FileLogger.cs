@@ -69,22 +69,22 @@ namespace TestHarness
 		{
 			try
 			{
-				FileMode _FileMode;
+				FileMode fileMode;
 				if (_Append == true)
-					_FileMode = FileMode.OpenOrCreate;
+					fileMode = FileMode.OpenOrCreate;
 				else
-					_FileMode = FileMode.Create;
+					fileMode = FileMode.Create;
 
 				// FileShare.None locks the file while it is open. Another writer on the same path
 				// gets an IOException, which the catch below reports.
-				FileStream _FileStream = new FileStream(_FilePath + "/" + _FileName, _FileMode, FileAccess.ReadWrite, FileShare.None);
+				FileStream fileStream = new FileStream(_FilePath + "/" + _FileName, fileMode, FileAccess.ReadWrite, FileShare.None);
 				// OpenOrCreate starts at position 0. Without this seek, new text would overwrite
 				// the start of the existing log.
 				if (_Append == true)
-					_FileStream.Seek(0, SeekOrigin.End);
+					fileStream.Seek(0, SeekOrigin.End);
                 
 				// The 256-character buffer is flushed by Close in the finally block.
-				output = new StreamWriter(_FileStream,System.Text.Encoding.Default,256);
+				output = new StreamWriter(fileStream,System.Text.Encoding.Default,256);
                 
 				output.WriteLine();
 				output.WriteLine("-------------------------------------------------Start of Test------------------------------------------------");
@@ -96,17 +96,17 @@ namespace TestHarness
 					
 					output.Write("\tInterfaces: ");
 					string itf = "None";
-					Type[] svInt = sender.GetType().GetInterfaces();
+					Type[] interfaces = sender.GetType().GetInterfaces();
 					// "None" marks that no interface has been written yet. The first interface
 					// replaces it, so only later ones get a comma.
-					foreach(Type sI in svInt)
+					foreach(Type interfaceType in interfaces)
 						if (itf == "None")
 						{
-							output.Write(sI.ToString());
-							itf = sI.ToString();
+							output.Write(interfaceType.ToString());
+							itf = interfaceType.ToString();
 						}
 						else
-							output.Write(", "+sI.ToString());
+							output.Write(", "+interfaceType.ToString());
 					output.WriteLine();
 					output.WriteLine("\tType: "+e.Type);
 					output.WriteLine("\tBase Type: "+sender.GetType().BaseType);

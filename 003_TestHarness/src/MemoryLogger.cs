@@ -77,15 +77,15 @@ namespace TestHarness
 					// "None" marks that no interface has been written yet, so only later ones get
 					// a comma.
 					string itf = "None";
-					Type[] svInt = sender.GetType().GetInterfaces();
-					foreach(Type sI in svInt)
+					Type[] interfaces = sender.GetType().GetInterfaces();
+					foreach(Type interfaceType in interfaces)
 						if (itf == "None")
 							{
-							Content+= sI.ToString();
-							itf = sI.ToString();
+							Content+= interfaceType.ToString();
+							itf = interfaceType.ToString();
 							}
 						else
-							Content = Content+", "+sI.ToString();
+							Content = Content+", "+interfaceType.ToString();
 					Content = Content + "\n\tType: "+e.Type+"\n";
 					Content = Content+"\tBase Type: "+sender.GetType().BaseType+"\n";
 					Content = Content + "\tResult: "+e.Result+"\n";

@@ -7,7 +7,7 @@ namespace TestHarness
 	/// <summary>
 	/// The argument is the current text of the address box.
 	/// </summary>
-	public delegate void SourceAddressHandler(string Saddress);
+	public delegate void SourceAddressHandler(string address);
 	/// <summary>
 	/// Summary description for SourceAddressForm.
 	/// </summary>
@@ -46,10 +46,10 @@ namespace TestHarness
 			this.Owner = parent;
 			// parent must be a TestHarnessForm, or this cast throws before any handler is
 			// attached.
-			TestHarnessForm Parent = (TestHarnessForm) parent;
+			TestHarnessForm harnessForm = (TestHarnessForm) parent;
 			this.CenterToParent();			// Center the form within the bounds of the parent
-			this.SourceAddrChange += new SourceAddressHandler(Parent.SourceAddressChangeHandler);
-				this.SourceAddrText_Changed += new SourceAddressHandler(Parent.SetPathLabelAddress);
+			this.SourceAddrChange += new SourceAddressHandler(harnessForm.SourceAddressChangeHandler);
+				this.SourceAddrText_Changed += new SourceAddressHandler(harnessForm.SetPathLabelAddress);
 			// The handlers are attached first, so setting SrcAddrBox.Text on the next line already
 			// raises TextChanged and the parent's label shows CurrAddr.
 			InitializeComponent();

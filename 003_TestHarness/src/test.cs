@@ -47,9 +47,9 @@ namespace TestHarness
 			{
 				TestComp.Result = Result;
 				TestCompleteEvent(this,TestComp);	
-				foreach (ILogger y in _Logger)
-					if(y != null)
-						y.write(this,TestComp);
+				foreach (ILogger logger in _Logger)
+					if(logger != null)
+						logger.write(this,TestComp);
 			}
 		}
 		public override string ToString()

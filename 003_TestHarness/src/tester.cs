@@ -38,12 +38,12 @@ namespace TestHarness
 				{
 					try
 					{
-						Assembly A1			= Assembly.LoadFile(aFile);	//Load All assemblies in the address
-						Type[] AssemTypes	= A1.GetTypes();			//Get All the types in Assembly
+						Assembly assembly			= Assembly.LoadFile(aFile);	//Load All assemblies in the address
+						Type[] AssemTypes	= assembly.GetTypes();			//Get All the types in Assembly
 						foreach (Type AssemType in AssemTypes) 
 						{
-							Type inttype		= AssemType.GetInterface("TestHarness.ITest",true);//Get Interface ITest
-							if (inttype != null)
+							Type interfaceType		= AssemType.GetInterface("TestHarness.ITest",true);//Get Interface ITest
+							if (interfaceType != null)
 							{
 								object obj = Activator.CreateInstance(AssemType);//creates an instance all the type which implements ITest Interface
 								_Tests.Add(obj);//add the instance to the ArrayList _Tests
@@ -75,17 +75,16 @@ namespace TestHarness
 			string[] files = Directory.GetFiles(address, "*.dll");	//Get All the Dll
 			foreach (string aFile in files) 
 			{
-				Assembly A1 = Assembly.LoadFile(aFile);	//Load All assemblies in the address
-				Type[] AssemTypes= A1.GetTypes();	
+				Assembly assembly = Assembly.LoadFile(aFile);	//Load All assemblies in the address
+				Type[] AssemTypes= assembly.GetTypes();	
 				foreach (Type AssemType in AssemTypes) 
 				{
-					Type inttype = AssemType.GetInterface("TestHarness.ITest",true);//Get Interface ITest
-					if ((inttype != null) && ( AssemType.ToString()!="TestHarness.test"))
+					Type interfaceType = AssemType.GetInterface("TestHarness.ITest",true);//Get Interface ITest
+					if ((interfaceType != null) && ( AssemType.ToString()!="TestHarness.test"))
 						{
 						object obj  = Activator.CreateInstance(AssemType);//creates an instance all the type which implements ITest Interface
-						Type met = obj.GetType();
 						
-						Debug.WriteLine("TYPE: " + met.ToString());
+						Debug.WriteLine("TYPE: " + obj.GetType().ToString());
 
 						// The instance is stored, not its type, because later code casts each
 						// entry to test.
@@ -161,12 +160,12 @@ namespace TestHarness
 			    _TestCompleted = 0;
 
 			    Debug.WriteLine(" Tests selected " + TestsSelected.Count );
-			    TestHarnessForm tempParent = null;
+			    TestHarnessForm harnessForm = null;
 			    if (Parent != null)
-				tempParent = (TestHarnessForm)Parent;
+				harnessForm = (TestHarnessForm)Parent;
 			    foreach (test aTest in _TestsSelected)
 			    {
-				if (Parent != null && tempParent.MyAppState != AppState.Started)
+				if (Parent != null && harnessForm.MyAppState != AppState.Started)
 				    break;
 				// Counted before the test runs, so a test that throws is still counted as
 				// completed.
@@ -259,15 +258,15 @@ namespace TestHarness
 			
 			//Attaching the event Handler as the Deligate to the event
 			//To all the Classes derived from the Interface ITest
-			test Test;
+			test aTest;
 			// Each test is wrapped in its own try block, so one bad entry does not stop the others
 			// from being registered.
 			for(int j = 0 ; j < _Tests.Count; j++)
 			{
 				try
 				{
-					Test		= (test)_Tests[j];
-					Test.TestCompleteEvent +=new test.TestCompleteDelegate(TestCompleteEventHandler);
+					aTest		= (test)_Tests[j];
+					aTest.TestCompleteEvent +=new test.TestCompleteDelegate(TestCompleteEventHandler);
 				}
 				catch(Exception e)
 				{
