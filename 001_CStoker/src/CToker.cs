@@ -409,10 +409,8 @@ namespace CStoker
 							expected = expected + temp + "\n";
 					
 					// string comparison for add test
-					// Step1.
 					TestComp.AddTestedData(fileContents, expected);
 					Debug.WriteLine(expected);
-					// Step2.
 					_Result = Status.Passed;
 					fileContents = "";
 					expected = "";
